@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class TurnToGame : MonoBehaviour
+{
+    public void OnClick()
+    {
+        SceneManager.LoadScene("HororCXK");
+
+    }
+
+
+}
