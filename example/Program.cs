@@ -100,7 +100,7 @@ public static class Program
             }
             double angle = Math.Atan2(Vector3.Dot(to, eye.right), Vector3.Dot(to, eye.forward)) * 180 / Math.PI;
             HPScript hp = obj.GetComponent<HPScript>();
-            Console.WriteLine("  sees " + obj.tag + " " + obj.name + ": " + to.magnitude.ToString("0.0") + " away, " + angle.ToString("0") + " deg" + (hp == null ? "" : ", HP " + hp.HP));
+            Console.WriteLine("  sees " + obj.tag + " " + obj.name + ": " + to.magnitude.ToString("0.0") + " away, " + angle.ToString("0;-0;0") + " deg" + (hp == null ? "" : ", HP " + hp.HP));
         }
     }
 }

@@ -161,6 +161,7 @@ namespace UnityEngine
         {
             GameObject copy = Copy(original as GameObject ?? ((Component)original).gameObject);
             copy.name += "(Clone)";
+            copy.transform.parent = null;
             objects.AddRange(copy.transform.All().Select(t => t.gameObject));
             return copy;
         }
