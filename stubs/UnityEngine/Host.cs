@@ -41,11 +41,19 @@ namespace UnityEngine
         /// </summary>
         public static GameObject Template(GameObject template)
         {
-            foreach (Transform t in template.transform.All())
+            Remove(template);
+            return template;
+        }
+
+        /// <summary>
+        /// Takes the object and all below it out of the scene.
+        /// </summary>
+        static void Remove(GameObject gone)
+        {
+            foreach (Transform t in gone.transform.All())
             {
                 objects.Remove(t.gameObject);
             }
-            return template;
         }
 
         /// <summary>
@@ -69,7 +77,7 @@ namespace UnityEngine
                     if (obj is GameObject gone)
                     {
                         gone.transform.parent = null;
-                        objects.RemoveAll(o => gone.transform.All().Contains(o.transform));
+                        Remove(gone);
                     }
                     else if (obj is Component part)
                     {

@@ -12,8 +12,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject copy = Host.Copy(original);
-            return (T)(original is GameObject ? copy : (Object)copy.GetComponent(original.GetType()));
+            return Part(Host.Copy(original), original);
         }
 
         /// <summary>
@@ -34,12 +33,19 @@ namespace UnityEngine
 
         static T Instantiate<T>(T original, Vector3 position, Vector3 up, Vector3 forward, Transform parent) where T : Object
         {
-            T copy = Instantiate(original);
-            Transform transform = (copy as GameObject ?? (copy as Component).gameObject).transform;
-            transform.Turn(up, forward);
-            transform.position = position;
-            transform.parent = parent;
-            return copy;
+            GameObject copy = Host.Copy(original);
+            copy.transform.Turn(up, forward);
+            copy.transform.position = position;
+            copy.transform.parent = parent;
+            return Part(copy, original);
+        }
+
+        /// <summary>
+        /// What of the copy stands for the original: the copy itself, or its component of that type.
+        /// </summary>
+        static T Part<T>(GameObject copy, T original) where T : Object
+        {
+            return (T)(original is GameObject ? copy : (Object)copy.GetComponent(original.GetType()));
         }
 
         /// <summary>
