@@ -20,7 +20,7 @@ public class BuffScript : MonoBehaviour
         // Every 30 seconds one obj drops at a random spot 100 units up, then the count restarts.
         if(time > 30)
         {
-            Instantiate(obj, new Vector3(UnityEngine.Random.Range(1, 232), 100, UnityEngine.Random.Range(1, 232)), new Quaternion(0, 0, 0, 0));
+            Instantiate(obj, new Vector3(UnityEngine.Random.Range(1, 232), 100, UnityEngine.Random.Range(1, 232)), Quaternion.identity);
             time = 0;
         }
     }

@@ -55,9 +55,10 @@ public class HPScript : MonoBehaviour
                 GameObject.Find("ProjectController").GetComponent<ProjectController>().isDie = true;
                 Destroy(GameObject.Find("Terrain"));
             }
-            // The object is destroyed in the same step, so the counter changes above run once per
-            // object.
+            // Destroy waits for the end of the frame, and a slow frame runs several physics steps,
+            // so the script is disabled here to count each object once.
             Destroy(this.gameObject);
+            this.enabled = false;
         }
         else
         {

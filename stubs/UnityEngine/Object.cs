@@ -16,7 +16,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Every rotation acts as none: the scripts pass only Quaternion(0, 0, 0, 0).
+        /// Every rotation acts as none: the scripts pass only Quaternion(0, 0, 0, 0) or identity.
         /// </summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {

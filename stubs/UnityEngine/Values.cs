@@ -50,6 +50,7 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
+        public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
         public Quaternion(float x, float y, float z, float w)
         {
