@@ -27,7 +27,7 @@ public class ChaseScript : MonoBehaviour
             moveSpeed += 10;
         }
         CXKCtrl = GetComponent<CharacterController>();
-        player = GameObject.Find("Player").gameObject;
+        player = GameObject.Find("Player");
         slider = GameObject.Find("Slider").GetComponent<Slider>();
     }
 
@@ -59,7 +59,7 @@ public class ChaseScript : MonoBehaviour
                     // While within 2 units the player loses 1 HP per frame.
                     if (distance.magnitude < 2)
                     {
-                        player.gameObject.GetComponent<HPScript>().HP -= 1;
+                        player.GetComponent<HPScript>().HP -= 1;
                         AudioSource.PlayClipAtPoint(hurtHero, this.transform.position);
                     }
 
@@ -69,7 +69,7 @@ public class ChaseScript : MonoBehaviour
                     // Bosses hurt from 20 units away, 2 HP per frame.
                     if (distance.magnitude < 20)
                     {
-                        player.gameObject.GetComponent<HPScript>().HP -= 2;
+                        player.GetComponent<HPScript>().HP -= 2;
                         AudioSource.PlayClipAtPoint(hurtHero, this.transform.position);
                     }
                 }

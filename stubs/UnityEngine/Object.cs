@@ -82,11 +82,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         /// <summary>
         /// Only the live objects of the scene, not templates.
         /// </summary>
